@@ -1,0 +1,32 @@
+/*
+ * Reads the enemy name from BattleController.Instance.battle, or returns an empty string when
+ * there is no instance; setValue is overridden to do nothing.
+ */
+using System;
+
+namespace flowgraph.nodes.data.battle
+{
+	[FlowgraphNode("EnemyName")]
+	[FlowgraphOutput("Value", AnchorType.String)]
+	public class EnemyName : Node
+	{
+		public EnemyName()
+		{
+
+		}
+
+		public override object getValue(string name)
+		{
+			if (BattleController.Instance != null)
+			{
+				return BattleController.Instance.battle.EnemyName;
+			}
+
+			return string.Empty;
+		}
+
+		public override void setValue (string outputTitle, object value)
+		{
+		}
+	}
+}
