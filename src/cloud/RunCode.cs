@@ -1,8 +1,8 @@
 /*
  * Runs the server-side function named Function through App42Cloud.codeService, passing the "json"
  * input parsed as a JSON object ("{}" when unset), and reports the outcome as OnSuccess with
- * Result or as OnFailed. Sync resets the timer, sends the request with this node as the callback
- * and starts the node. update fails the node once ConnectionTimeout seconds pass, and both
+ * Result or as OnFailed. Sync resets the timer, starts the node and sends the request with this
+ * node as the callback. update fails the node once ConnectionTimeout seconds pass, and both
  * callbacks act only while isRunning holds.
  */
 using UnityEngine;
@@ -36,9 +36,9 @@ namespace flowgraph.nodes.cloud
 			
 			var json = SimpleJSON.JObject.Parse(getInputString("json", "{}")) as JSONClass;
 			
-			App42Cloud.codeService.RunJavaCode(Function, json, this);
-
 			start();
+
+			App42Cloud.codeService.RunJavaCode(Function, json, this);
 		}
 
 		public override void update(float dt)

@@ -1,6 +1,6 @@
 /*
- * Declares anchors for a prefab name, Sync, the spawned Object and OnSpawned, and adds no members
- * of its own.
+ * On Sync loads the GameObject prefab named by the Prefab input through Resources.Load, instantiates
+ * it, sets the copy on Object and fires OnSpawned. A missing prefab only logs a warning.
  */
 using UnityEngine;
 using System;
@@ -16,6 +16,20 @@ namespace flowgraph.nodes.unity
 	{
 		public SpawnObject()
 		{
+		}
+
+		public void Sync()
+		{
+			string prefabName = getInputString("Prefab", string.Empty);
+			GameObject prefab = Resources.Load<GameObject>(prefabName);
+			if (prefab == null)
+			{
+				Debug.LogWarning("Node Spawn didn't find the prefab " + prefabName + "!");
+				return;
+			}
+
+			setValue("Object", UnityEngine.Object.Instantiate(prefab));
+			SyncVia("OnSpawned");
 		}
 	}
 }
