@@ -23,12 +23,12 @@ namespace com.shephertz.app42.paas.sdk.csharp
 
 		public void RunJavaCode(string function, JSONClass json, App42CallBack callback)
 		{
+			string address = Environment.GetEnvironmentVariable("APP42_URL");
 			Task.Run(async () =>
 			{
 				string body;
 				try
 				{
-					string address = Environment.GetEnvironmentVariable("APP42_URL");
 					if (string.IsNullOrEmpty(address))
 					{
 						throw new InvalidOperationException("APP42_URL is not set");

@@ -112,14 +112,18 @@ public class CommonTests
 		Assert.Equal(new[] { "step", "step", "step", "finished" }, probe.hits);
 	}
 
-	[Fact]
-	public void ForeachOfNoArrayFinishesAtOnce()
+	[Theory]
+	[InlineData(null)]
+	[InlineData(5)]
+	public void ForeachOfNoArrayFinishesAtOnce(object value)
 	{
 		Start start = new Start();
+		Data data = new Data { value = value };
 		Foreach loop = new Foreach();
 		Probe probe = new Probe();
-		Graph graph = Flow.graph(start, loop, probe);
+		Graph graph = Flow.graph(start, data, loop, probe);
 		graph.connect(start, "Sync", loop, "Sync");
+		graph.connect(data, "Value", loop, "Array");
 		graph.connect(loop, "OnFinished", probe, "finished");
 
 		graph.startGraph("Sync");
@@ -150,6 +154,11 @@ public class CommonTests
 		Assert.Equal("b", loop.getValue("Item"));
 		Assert.Equal(1, loop.getValue("Index"));
 		Assert.Equal(new[] { "step", "step", "finished" }, probe.hits);
+
+		data.value = new List<object> { "c" };
+		graph.startGraph("Sync");
+		Assert.Equal(1, loop.getValue("Length"));
+		Assert.Equal("c", loop.getValue("Item"));
 	}
 
 	[Fact]

@@ -26,7 +26,7 @@ public class ValueTests
 	[InlineData("a", "a", IfElse.Operation.Equal, false, "OnTrue")]
 	[InlineData("a", "b", IfElse.Operation.Lower, false, "Else")]
 	[InlineData(true, false, IfElse.Operation.Not, false, "OnTrue")]
-	[InlineData(3, 3, IfElse.Operation.Equal, true, "Else")]
+	[InlineData(3, 3, IfElse.Operation.Equal, true, "OnTrue")]
 	public void IfElseComparesByTheLinkedAnchorType(object a, object b, IfElse.Operation op, bool asData, string fired)
 	{
 		Start start = new Start();

@@ -116,7 +116,7 @@ namespace flowgraph.nodes.common
 
 		public override void forceEnd()
 		{
-			childGraph.Stop();
+			childGraph?.Stop();
 		}
 
 		public override void update(float dt)

@@ -37,8 +37,8 @@ namespace flowgraph.nodes.common
 			if (array != null)
 			{
 				// Any IEnumerable is accepted, so a string yields its characters; a value that
-				// isn't one makes this cast throw InvalidCastException.
-				System.Collections.IEnumerable arr = (System.Collections.IEnumerable) array;
+				// isn't one counts as empty.
+				System.Collections.IEnumerable arr = array as System.Collections.IEnumerable ?? new object[0];
 				items = new List<object>(arr.Cast<object>());
 				totalElements = items.Count;
 				Debug.Log("ARRAY LENGTH : " + totalElements);

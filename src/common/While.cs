@@ -37,9 +37,9 @@ namespace flowgraph.nodes.common
 
 			if(array != null)
 			{
-				var  a = array as Array;
-				// OfType drops null elements, so [a, null, b] gives Length 2. A value that isn't a
-				// System.Array becomes null here, and OfType then throws ArgumentNullException.
+				var  a = array as System.Collections.IEnumerable ?? new object[0];
+				// OfType drops null elements, so [a, null, b] gives Length 2. Any IEnumerable is
+				// accepted; a value that isn't one counts as empty.
 				items = a.OfType<object>().ToArray();
 				totalElements = items.Length;
 			}

@@ -123,12 +123,11 @@ namespace flowgraph.nodes.logic
 			switch(operation)
 			{
 			case Operation.Equal:
-				// Both sides are typed object, so this is reference equality: two separately boxed
-				// 3s compare unequal.
-				res = a == b;
+				// Equals compares by value, so two separately boxed 3s count as Equal.
+				res = Equals(a, b);
 				break;
 			case Operation.Not:
-				res = a != b;
+				res = !Equals(a, b);
 				break;
 			}
 			
